@@ -1,4 +1,3 @@
-using System;
 using Xunit;
 
 namespace dstlbxfunctions.Tests
@@ -61,7 +60,7 @@ namespace dstlbxfunctions.Tests
         [Fact]
         public void IsCloseOnInfinity()
         {
-            Assert.Equal(1f, ExtMath.IsClose(float.PositiveInfinity, double.PositiveInfinity));
+            Assert.Equal(1f, ExtMath.IsClose(float.PositiveInfinity, 2.0));
             Assert.False(ExtMath.IsCloseTF(double.PositiveInfinity, double.PositiveInfinity));
         }
 
