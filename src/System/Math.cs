@@ -4,14 +4,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 
-namespace System
-{
-    class Single<T> where T : System.Single<T>
-{
-    public Single() { }
-    }
-}
-
 namespace dstlbxfunctions
 {
     [Guid("1B3CB76F-4641-4C78-B200-C6589A2540BA")]
