@@ -20,7 +20,7 @@ namespace dstlbxfunctions
             {
                 return 0;
             }
-            return (float)(value <= min ? min : (value >= max ? max : value));
+            return value <= min ? min : (value >= max ? max : value);
 
         }
         /// <summary>
@@ -45,7 +45,7 @@ namespace dstlbxfunctions
         {
             // Only the sign of the product is returned: -1, 0 or 1. The multiplication can
             // overflow to infinity, which still keeps the right sign.
-            return Math.Sign((float)a * b);
+            return Math.Sign(a * b);
         }
         /// <summary>
         /// Get the max value between three float values
@@ -84,11 +84,11 @@ namespace dstlbxfunctions
             if (double.IsInfinity(b) && double.IsNaN(b))
                 return 0;
             // Dividing by zero gives infinity or NaN here, so 5/0 returns 0 rather than throwing.
-            double result = (float)a/b;
+            float result = a/b;
             if (!double.IsInfinity(result) && !double.IsNaN(result))
             {
 
-                return (float)result;
+                return result;
             }
             return 0;
         }
@@ -111,7 +111,7 @@ namespace dstlbxfunctions
                 return (float)rect;
 
             }
-            return (float)a;
+            return a;
         }
 
         /// <summary>
